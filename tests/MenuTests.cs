@@ -13,7 +13,7 @@ public class MenuTests : System.IDisposable
     public MenuTests()
     {
         GameStateClass.currentGameState = GameStateClass.GameState.Menu;
-        game.RunOneFrame();
+        Press();
     }
     public void Dispose() { game.Dispose(); }
 
