@@ -68,7 +68,11 @@ namespace xna_finall
         public override void Update(GameTime gameTime)
         {
             if (GameStateClass.currentGameState != GameStateClass.GameState.Menu)
+            {
+                // Kept current while away, so a key held on returning is not read as a new press.
+                oldState = Keyboard.GetState();
                 return;
+            }
 
             KeyboardState kbs = Keyboard.GetState();
             if(oldState.IsKeyUp(Keys.Up) && kbs.IsKeyDown(Keys.Up))
@@ -83,9 +87,8 @@ namespace xna_finall
                 if (SelectedNo > MenuCount - 1)
                     SelectedNo = 0;
             }
-            // Unlike the arrows, this checks only that the key is down, not that it was just
-            // pressed.
-            if (kbs.IsKeyDown(Keys.Enter) || kbs.IsKeyDown(Keys.Space))
+            // Like the arrows, this fires only when the key was just pressed.
+            if ((oldState.IsKeyUp(Keys.Enter) && kbs.IsKeyDown(Keys.Enter)) || (oldState.IsKeyUp(Keys.Space) && kbs.IsKeyDown(Keys.Space)))
             {
                 if (SelectedNo == 0)
                     GameStateClass.changeState(GameStateClass.GameState.Game1, game);

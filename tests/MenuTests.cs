@@ -65,6 +65,11 @@ public class MenuTests : System.IDisposable
         Press();
         Press(Keys.Down);
         Assert.Equal(downs, game.Components.OfType<GameComponen_Menu>().Single().SelectedNo);
+        // Back on the menu with Enter and Space still held from the other screen: nothing fires.
+        Press(Keys.Enter, Keys.Space);
+        GameStateClass.currentGameState = GameStateClass.GameState.Menu;
+        Press(Keys.Enter, Keys.Space);
+        Assert.Equal("Menu", GameStateClass.currentGameState.ToString());
     }
 
     [Fact]
