@@ -33,13 +33,13 @@ public class MenuTests : System.IDisposable
     }
 
     [Fact]
-    public void J1_MenuShowsWithOptionZeroHighlighted()
+    public void MenuShowsWithOptionZeroHighlighted()
     {
         Assert.Equal(0, Highlighted());
     }
 
     [Fact]
-    public void J2_ArrowsMoveOnceAPressAndWrap()
+    public void ArrowsMoveOnceAPressAndWrap()
     {
         Press(Keys.Up);
         Assert.Equal(3, Highlighted());
@@ -57,7 +57,7 @@ public class MenuTests : System.IDisposable
     [InlineData(0, Keys.Enter, "Game1")]
     [InlineData(1, Keys.Space, "Help")]
     [InlineData(2, Keys.Enter, "about")]
-    public void J3to5_ChoosingAnOptionChangesStateAndLeavesTheMenu(int downs, Keys key, string state)
+    public void ChoosingAnOptionChangesStateAndLeavesTheMenu(int downs, Keys key, string state)
     {
         for (int i = 0; i < downs; i++) { Press(Keys.Down); Press(); }
         Press(key);
@@ -73,7 +73,7 @@ public class MenuTests : System.IDisposable
     }
 
     [Fact]
-    public void J6_ChoosingExitEndsTheGame()
+    public void ChoosingExitEndsTheGame()
     {
         bool exited = false;
         game.Exiting += (s, e) => exited = true;
